@@ -83,7 +83,7 @@ namespace DBDLL
         public bool checkConn()
         {
             // Any exception, including one from a connection that was never created, is reported
-            // as false. On success the connection is left closed.
+            // as false. On success the connection is left open, for getReader, until closeConn.
             try
             {
                 //关闭已经打开的数据库连接
@@ -96,7 +96,6 @@ namespace DBDLL
                         Conn.Close();
                     }
                     Conn.Open();
-                    closeConn();
                 }
                 else
                 {
@@ -105,7 +104,6 @@ namespace DBDLL
                         Conn1.Close();
                     }
                     Conn1.Open();
-                    closeConn();
                 }
 
                 return true;

@@ -781,8 +781,8 @@ namespace Gq_Video
 
     public void Dispose()
     {
-      this.Finalize();
-      // Comes after Finalize so the collector does not run the finalizer a second time.
+      this.Release();
+      // Comes after Release so the collector does not run the finalizer a second time.
       GC.SuppressFinalize((object) this);
     }
   }

@@ -92,8 +92,20 @@ namespace Gq_Video
 		poPrintToFit
 	}
 
+	[System.Runtime.InteropServices.ComEventInterface(typeof(IGqVideoEvents), typeof(IGqVideoEvents_EventProvider))]
 	public interface IGqVideoEvents_Event
 	{
+		event IGqVideoEvents_OnActivateEventHandler OnActivate;
+		event IGqVideoEvents_OnClickEventHandler OnClick;
+		event IGqVideoEvents_OnCreateEventHandler OnCreate;
+		event IGqVideoEvents_OnDblClickEventHandler OnDblClick;
+		event IGqVideoEvents_OnDestroyEventHandler OnDestroy;
+		event IGqVideoEvents_OnDeactivateEventHandler OnDeactivate;
+		event IGqVideoEvents_OnKeyPressEventHandler OnKeyPress;
+		event IGqVideoEvents_OnPaintEventHandler OnPaint;
+		event IGqVideoEvents_OnInNoEventHandler OnInNo;
+		event IGqVideoEvents_OnOutNoEventHandler OnOutNo;
+		event IGqVideoEvents_SerialReadEventHandler SerialRead;
 	}
 
 	/// <summary>
@@ -161,6 +173,7 @@ namespace Gq_Video
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("77A7A09C-597E-4A5B-8450-7E47F2E041A6")]
 	[System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FHidden))]
+	[System.Runtime.InteropServices.ComImport]
 	[System.Runtime.InteropServices.CoClass(typeof(GqVideoClass))]
 	public interface GqVideo : IGqVideo
 	{
@@ -178,6 +191,172 @@ namespace Gq_Video
 	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
 	public interface IGqVideo
 	{
+		[System.Runtime.InteropServices.DispId(201)]
+		bool Visible
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(202)]
+		bool AutoScroll
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(203)]
+		bool AutoSize
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(204)]
+		TxActiveFormBorderStyle AxBorderStyle
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(-518)]
+		string Caption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(-501)]
+		uint Color
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(205)]
+		bool KeyPreview
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(206)]
+		int PixelsPerInch
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(207)]
+		TxPrintScale PrintScale
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(208)]
+		bool Scaled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(209)]
+		bool Active
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(210)]
+		bool DropTarget
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(211)]
+		string HelpFile
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(212)]
+		bool ScreenSnap
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(213)]
+		int SnapBuffer
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(214)]
+		bool DoubleBuffered
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(215)]
+		bool AlignDisabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(216)]
+		int VisibleDockClientCount
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(-514)]
+		bool Enabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(224)]
+		ushort OpenTime
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(234)]
+		bool SetEnable
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
 		/// <summary>
 		/// -552 is the standard DISPID_ABOUTBOX, so hosts can invoke it without knowing this
 		/// control.
@@ -286,6 +465,172 @@ namespace Gq_Video
 		/// Each extern member repeats its IGqVideo counterpart. The signature, the MarshalAs
 		/// attributes and the DispId must stay identical to the interface declaration.
 		/// </summary>
+		[System.Runtime.InteropServices.DispId(201)]
+		public virtual extern bool Visible
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(202)]
+		public virtual extern bool AutoScroll
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(203)]
+		public virtual extern bool AutoSize
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(204)]
+		public virtual extern TxActiveFormBorderStyle AxBorderStyle
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(-518)]
+		public virtual extern string Caption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(-501)]
+		public virtual extern uint Color
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(205)]
+		public virtual extern bool KeyPreview
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(206)]
+		public virtual extern int PixelsPerInch
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(207)]
+		public virtual extern TxPrintScale PrintScale
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(208)]
+		public virtual extern bool Scaled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(209)]
+		public virtual extern bool Active
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(210)]
+		public virtual extern bool DropTarget
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(211)]
+		public virtual extern string HelpFile
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(212)]
+		public virtual extern bool ScreenSnap
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(213)]
+		public virtual extern int SnapBuffer
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(214)]
+		public virtual extern bool DoubleBuffered
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(215)]
+		public virtual extern bool AlignDisabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(216)]
+		public virtual extern int VisibleDockClientCount
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(-514)]
+		public virtual extern bool Enabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(224)]
+		public virtual extern ushort OpenTime
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
+		[System.Runtime.InteropServices.DispId(234)]
+		public virtual extern bool SetEnable
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			get;
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			set;
+		}
 		[System.Runtime.InteropServices.DispId(-552)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void AboutBox();
@@ -337,5 +682,16 @@ namespace Gq_Video
 		[System.Runtime.InteropServices.DispId(231)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern ushort Send485([System.Runtime.InteropServices.In] ushort intDevno, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)] string mData, [System.Runtime.InteropServices.In] ushort mLen);
+		public virtual extern event IGqVideoEvents_OnActivateEventHandler OnActivate;
+		public virtual extern event IGqVideoEvents_OnClickEventHandler OnClick;
+		public virtual extern event IGqVideoEvents_OnCreateEventHandler OnCreate;
+		public virtual extern event IGqVideoEvents_OnDblClickEventHandler OnDblClick;
+		public virtual extern event IGqVideoEvents_OnDestroyEventHandler OnDestroy;
+		public virtual extern event IGqVideoEvents_OnDeactivateEventHandler OnDeactivate;
+		public virtual extern event IGqVideoEvents_OnKeyPressEventHandler OnKeyPress;
+		public virtual extern event IGqVideoEvents_OnPaintEventHandler OnPaint;
+		public virtual extern event IGqVideoEvents_OnInNoEventHandler OnInNo;
+		public virtual extern event IGqVideoEvents_OnOutNoEventHandler OnOutNo;
+		public virtual extern event IGqVideoEvents_SerialReadEventHandler SerialRead;
 	}
 }
