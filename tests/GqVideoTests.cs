@@ -75,6 +75,13 @@ namespace Tests
         }
 
         [Fact]
+        public void NewGqVideoCreatesTheCoClassThroughCom()
+        {
+            // There is no COM here, so creation gets as far as CoCreateInstance in ole32.
+            Assert.Throws<DllNotFoundException>(() => new GqVideo());
+        }
+
+        [Fact]
         public void BeforeAControlIsAttachedCallsThrowAndEnabledIsTheHosts()
         {
             var ax = new HostedAxGqVideo();

@@ -283,6 +283,17 @@ namespace DBDLL
         {
             try
             {
+                if (dbFlag != 1)
+                {
+                    using (OleDbConnection conn = new OleDbConnection(connStr))
+                    {
+                        conn.Open();
+                        OleDbCommand comm = new OleDbCommand("select top 1  * from carinfo ", conn);
+                        comm.ExecuteNonQuery();
+                        conn.Close();
+                        return true;
+                    }
+                }
                 using (SqlConnection conn = new SqlConnection(connStr))
                 {
                     conn.Open();
@@ -550,8 +561,8 @@ namespace DBDLL
         /// </returns>
         public bool InsertLog(string Operator, string eventStr)
         {
-            // On the Access path the called overload swallows errors and returns 0, so true comes
-            // back whether or not the row was inserted.
+            // On the Access path the called overload swallows errors and returns 0, so a result of
+            // 0 is taken as the row not being inserted.
             try
             {
                 if (dbFlag == 1)
@@ -566,9 +577,9 @@ namespace DBDLL
                 {
                     // OleDb binds ? placeholders by position, not by name, so the parameters must
                     // stay in the same order as the column list.
-                    ExecuteNoneQuery("insert into LogTable(Operator,LogEvent) values(?,?)", CommandType.Text,
+                    return ExecuteNoneQuery("insert into LogTable(Operator,LogEvent) values(?,?)", CommandType.Text,
                         new OleDbParameter("@Operator", (object)(Operator ?? "")),
-                        new OleDbParameter("@LogEvent", (object)(eventStr ?? "")));
+                        new OleDbParameter("@LogEvent", (object)(eventStr ?? ""))) > 0;
                 }
                 return true;
             }
