@@ -87,21 +87,21 @@ namespace Gq_Video
     /// </summary>
     private void Release()
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           return;
         foreach (IGqVideoEvents_SinkHelper aEventSinkHelper in this.m_aEventSinkHelpers)
           this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
-        Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+        Marshal.ReleaseComObject(this.m_ConnectionPoint);
       }
       catch (Exception)
       {
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
   }

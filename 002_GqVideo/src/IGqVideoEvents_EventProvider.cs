@@ -29,30 +29,12 @@ namespace Gq_Video
     /// </summary>
     private void Init()
     {
-      IConnectionPoint ppCP = (IConnectionPoint) null;
+      IConnectionPoint ppCP = null;
       // Identifies the event interface whose connection point is requested.
-      Guid guid = new Guid(new byte[16]
-      {
-        (byte) 83,
-        (byte) 118,
-        (byte) 224,
-        (byte) 155,
-        byte.MaxValue,
-        (byte) 136,
-        (byte) 155,
-        (byte) 66,
-        (byte) 172,
-        (byte) 90,
-        (byte) 124,
-        (byte) 70,
-        (byte) 96,
-        (byte) 90,
-        (byte) 254,
-        (byte) 3
-      });
+      Guid guid = typeof(IGqVideoEvents).GUID;
       // If the lookup throws, m_ConnectionPoint stays null and the next add tries Init again.
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -60,7 +42,7 @@ namespace Gq_Video
     {
       // Locking on this serializes every add and remove on this provider. The finally releases the
       // lock even when Init or Advise throws.
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
@@ -70,15 +52,15 @@ namespace Gq_Video
         // Advise runs before the handler is stored, so an event raised in between reaches a sink
         // with a null delegate and is dropped. If Advise throws, the sink is never listed and the
         // handler is not subscribed.
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnActivateDelegate = handler;
         // Adding the same handler twice advises two sinks, so it then runs twice per event.
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -88,7 +70,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnActivate(IGqVideoEvents_OnActivateEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -100,7 +82,7 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnActivateDelegate != null && aEventSinkHelper.m_OnActivateDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnActivateDelegate != null && aEventSinkHelper.m_OnActivateDelegate.Equals(handler))
           {
             // The loop ends right after RemoveAt, so the shifted indices are never read.
             this.m_aEventSinkHelpers.RemoveAt(index);
@@ -111,9 +93,9 @@ namespace Gq_Video
             {
               // Releasing the connection point and nulling both fields makes the next add run Init
               // again.
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -124,7 +106,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -133,21 +115,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnClick(IGqVideoEvents_OnClickEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnClickDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -157,7 +139,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnClick(IGqVideoEvents_OnClickEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -169,15 +151,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnClickDelegate != null && aEventSinkHelper.m_OnClickDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnClickDelegate != null && aEventSinkHelper.m_OnClickDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -188,7 +170,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -197,21 +179,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnCreate(IGqVideoEvents_OnCreateEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnCreateDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -221,7 +203,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnCreate(IGqVideoEvents_OnCreateEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -233,15 +215,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnCreateDelegate != null && aEventSinkHelper.m_OnCreateDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnCreateDelegate != null && aEventSinkHelper.m_OnCreateDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -252,7 +234,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -261,21 +243,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnDblClick(IGqVideoEvents_OnDblClickEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnDblClickDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -285,7 +267,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnDblClick(IGqVideoEvents_OnDblClickEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -297,15 +279,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnDblClickDelegate != null && aEventSinkHelper.m_OnDblClickDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnDblClickDelegate != null && aEventSinkHelper.m_OnDblClickDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -316,7 +298,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -325,21 +307,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnDestroy(IGqVideoEvents_OnDestroyEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnDestroyDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -349,7 +331,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnDestroy(IGqVideoEvents_OnDestroyEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -361,15 +343,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnDestroyDelegate != null && aEventSinkHelper.m_OnDestroyDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnDestroyDelegate != null && aEventSinkHelper.m_OnDestroyDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -380,7 +362,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -389,21 +371,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnDeactivate(IGqVideoEvents_OnDeactivateEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnDeactivateDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -413,7 +395,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnDeactivate(IGqVideoEvents_OnDeactivateEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -425,15 +407,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnDeactivateDelegate != null && aEventSinkHelper.m_OnDeactivateDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnDeactivateDelegate != null && aEventSinkHelper.m_OnDeactivateDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -444,7 +426,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -454,21 +436,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnKeyPress(IGqVideoEvents_OnKeyPressEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnKeyPressDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -478,7 +460,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnKeyPress(IGqVideoEvents_OnKeyPressEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -490,15 +472,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnKeyPressDelegate != null && aEventSinkHelper.m_OnKeyPressDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnKeyPressDelegate != null && aEventSinkHelper.m_OnKeyPressDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -509,7 +491,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -518,21 +500,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnPaint(IGqVideoEvents_OnPaintEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnPaintDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -542,7 +524,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnPaint(IGqVideoEvents_OnPaintEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -554,15 +536,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnPaintDelegate != null && aEventSinkHelper.m_OnPaintDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnPaintDelegate != null && aEventSinkHelper.m_OnPaintDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -573,7 +555,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -582,21 +564,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnInNo(IGqVideoEvents_OnInNoEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnInNoDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -606,7 +588,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnInNo(IGqVideoEvents_OnInNoEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -618,15 +600,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnInNoDelegate != null && aEventSinkHelper.m_OnInNoDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnInNoDelegate != null && aEventSinkHelper.m_OnInNoDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -637,7 +619,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -646,21 +628,21 @@ namespace Gq_Video
     /// </summary>
     public void add_OnOutNo(IGqVideoEvents_OnOutNoEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_OnOutNoDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -670,7 +652,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_OnOutNo(IGqVideoEvents_OnOutNoEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -682,15 +664,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_OnOutNoDelegate != null && aEventSinkHelper.m_OnOutNoDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_OnOutNoDelegate != null && aEventSinkHelper.m_OnOutNoDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -701,7 +683,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -710,21 +692,21 @@ namespace Gq_Video
     /// </summary>
     public void add_SerialRead(IGqVideoEvents_SerialReadEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         IGqVideoEvents_SinkHelper gqVideoEventsSinkHelper = new IGqVideoEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) gqVideoEventsSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(gqVideoEventsSinkHelper, out pdwCookie);
         gqVideoEventsSinkHelper.m_dwCookie = pdwCookie;
         gqVideoEventsSinkHelper.m_SerialReadDelegate = handler;
-        this.m_aEventSinkHelpers.Add((object) gqVideoEventsSinkHelper);
+        this.m_aEventSinkHelpers.Add(gqVideoEventsSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -734,7 +716,7 @@ namespace Gq_Video
     /// </summary>
     public void remove_SerialRead(IGqVideoEvents_SerialReadEventHandler handler)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -746,15 +728,15 @@ namespace Gq_Video
         do
         {
           IGqVideoEvents_SinkHelper aEventSinkHelper = (IGqVideoEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (aEventSinkHelper.m_SerialReadDelegate != null && aEventSinkHelper.m_SerialReadDelegate.Equals((object) handler))
+          if (aEventSinkHelper.m_SerialReadDelegate != null && aEventSinkHelper.m_SerialReadDelegate.Equals(handler))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -765,7 +747,7 @@ namespace Gq_Video
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -783,7 +765,7 @@ namespace Gq_Video
     {
       this.Release();
       // Comes after Release so the collector does not run the finalizer a second time.
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

@@ -87,25 +87,25 @@ namespace Gq_Video
       this.m_OnPaintDelegate();
     }
 
-    public void OnInNo(byte channel, string number, byte status, byte extra)
+    public void OnInNo(byte uChnId, string strNo, byte nColor, byte nType)
     {
       if (this.m_OnInNoDelegate == null)
         return;
-      this.m_OnInNoDelegate(channel, number, status, extra);
+      this.m_OnInNoDelegate(uChnId, strNo, nColor, nType);
     }
 
-    public void OnOutNo(byte channel, string number, byte status, byte extra)
+    public void OnOutNo(byte uChnId, string strNo, byte nColor, byte nType)
     {
       if (this.m_OnOutNoDelegate == null)
         return;
-      this.m_OnOutNoDelegate(channel, number, status, extra);
+      this.m_OnOutNoDelegate(uChnId, strNo, nColor, nType);
     }
 
-    public void SerialRead(byte port, string data)
+    public void SerialRead(byte serNo, string strCardNo)
     {
       if (this.m_SerialReadDelegate == null)
         return;
-      this.m_SerialReadDelegate(port, data);
+      this.m_SerialReadDelegate(serNo, strCardNo);
     }
 
     /// <summary>
@@ -115,17 +115,17 @@ namespace Gq_Video
     internal IGqVideoEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_OnActivateDelegate = (IGqVideoEvents_OnActivateEventHandler) null;
-      this.m_OnClickDelegate = (IGqVideoEvents_OnClickEventHandler) null;
-      this.m_OnCreateDelegate = (IGqVideoEvents_OnCreateEventHandler) null;
-      this.m_OnDblClickDelegate = (IGqVideoEvents_OnDblClickEventHandler) null;
-      this.m_OnDestroyDelegate = (IGqVideoEvents_OnDestroyEventHandler) null;
-      this.m_OnDeactivateDelegate = (IGqVideoEvents_OnDeactivateEventHandler) null;
-      this.m_OnKeyPressDelegate = (IGqVideoEvents_OnKeyPressEventHandler) null;
-      this.m_OnPaintDelegate = (IGqVideoEvents_OnPaintEventHandler) null;
-      this.m_OnInNoDelegate = (IGqVideoEvents_OnInNoEventHandler) null;
-      this.m_OnOutNoDelegate = (IGqVideoEvents_OnOutNoEventHandler) null;
-      this.m_SerialReadDelegate = (IGqVideoEvents_SerialReadEventHandler) null;
+      this.m_OnActivateDelegate = null;
+      this.m_OnClickDelegate = null;
+      this.m_OnCreateDelegate = null;
+      this.m_OnDblClickDelegate = null;
+      this.m_OnDestroyDelegate = null;
+      this.m_OnDeactivateDelegate = null;
+      this.m_OnKeyPressDelegate = null;
+      this.m_OnPaintDelegate = null;
+      this.m_OnInNoDelegate = null;
+      this.m_OnOutNoDelegate = null;
+      this.m_SerialReadDelegate = null;
     }
   }
 }

@@ -172,7 +172,7 @@ namespace Gq_Video
 	/// GqVideo()" create a GqVideoClass instance.
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("77A7A09C-597E-4A5B-8450-7E47F2E041A6")]
-	[System.Runtime.InteropServices.TypeLibType((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FHidden))]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
 	[System.Runtime.InteropServices.ComImport]
 	[System.Runtime.InteropServices.CoClass(typeof(GqVideoClass))]
 	public interface GqVideo : IGqVideo
