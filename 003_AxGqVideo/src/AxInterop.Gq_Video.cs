@@ -543,8 +543,7 @@ namespace AxGq_Video
 		public virtual bool SavePicture(int channel, string pFile)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SavePicture", AxHost.ActiveXInvokeKind.MethodInvoke);
-			bool retVal = ocx.SavePicture(channel, pFile);
-			return retVal;
+			return ocx.SavePicture(channel, pFile);
 		}
 
 		public virtual void LoadPicture(int channel, string pFile)
@@ -566,8 +565,7 @@ namespace AxGq_Video
 		public virtual ushort OpenDelay(ushort intDevno)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("OpenDelay", AxHost.ActiveXInvokeKind.MethodInvoke);
-			ushort retVal = ocx.OpenDelay(intDevno);
-			return retVal;
+			return ocx.OpenDelay(intDevno);
 		}
 
 		/// <summary>
@@ -577,8 +575,7 @@ namespace AxGq_Video
 		public virtual int VideoIni(string strIp1, string strIp2, string strIp3, string strIp4)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("VideoIni", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.VideoIni(strIp1, strIp2, strIp3, strIp4);
-			return retVal;
+			return ocx.VideoIni(strIp1, strIp2, strIp3, strIp4);
 		}
 
 		public virtual void VideoDisconn(int channel)
@@ -593,15 +590,13 @@ namespace AxGq_Video
 		public virtual int SetLockInfo(int intDevice, string strPass)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetLockInfo", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.SetLockInfo(intDevice, strPass);
-			return retVal;
+			return ocx.SetLockInfo(intDevice, strPass);
 		}
 
 		public virtual int SetDateTime(int intDevice)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetDateTime", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.SetDateTime(intDevice);
-			return retVal;
+			return ocx.SetDateTime(intDevice);
 		}
 
 		/// <summary>
@@ -611,29 +606,25 @@ namespace AxGq_Video
 		public virtual int ModifyBus(int intDevice, string busNo, string overdule, bool blEnable)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ModifyBus", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.ModifyBus(intDevice, busNo, overdule, blEnable);
-			return retVal;
+			return ocx.ModifyBus(intDevice, busNo, overdule, blEnable);
 		}
 
 		public virtual int DeleteAllBus(int intDevice)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("DeleteAllBus", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.DeleteAllBus(intDevice);
-			return retVal;
+			return ocx.DeleteAllBus(intDevice);
 		}
 
 		public virtual int DeleteOneBus(int intDevice, string busNo)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("DeleteOneBus", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int retVal = ocx.DeleteOneBus(intDevice, busNo);
-			return retVal;
+			return ocx.DeleteOneBus(intDevice, busNo);
 		}
 
 		public virtual ushort SetIoOut(ushort intDevno, ushort intState)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetIoOut", AxHost.ActiveXInvokeKind.MethodInvoke);
-			ushort retVal = ocx.SetIoOut(intDevno, intState);
-			return retVal;
+			return ocx.SetIoOut(intDevno, intState);
 		}
 
 		/// <summary>
@@ -653,15 +644,13 @@ namespace AxGq_Video
 		public virtual ushort LedDisplay(ushort intDevno, string strLed1, string strLed2, string strLed3, string strLed4, ushort intColor1, ushort intColor2, ushort intColor3, ushort intColor4)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LedDisplay", AxHost.ActiveXInvokeKind.MethodInvoke);
-			ushort retVal = ocx.LedDisplay(intDevno, strLed1, strLed2, strLed3, strLed4, intColor1, intColor2, intColor3, intColor4);
-			return retVal;
+			return ocx.LedDisplay(intDevno, strLed1, strLed2, strLed3, strLed4, intColor1, intColor2, intColor3, intColor4);
 		}
 
 		public virtual ushort SendLed(ushort intDevno, ushort intId, string mStr)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SendLed", AxHost.ActiveXInvokeKind.MethodInvoke);
-			ushort retVal = ocx.SendLed(intDevno, intId, mStr);
-			return retVal;
+			return ocx.SendLed(intDevno, intId, mStr);
 		}
 
 		/// <summary>
@@ -671,8 +660,7 @@ namespace AxGq_Video
 		public virtual ushort Send485(ushort intDevno, string mData, ushort mLen)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("Send485", AxHost.ActiveXInvokeKind.MethodInvoke);
-			ushort retVal = ocx.Send485(intDevno, mData, mLen);
-			return retVal;
+			return ocx.Send485(intDevno, mData, mLen);
 		}
 
 		/// <summary>
