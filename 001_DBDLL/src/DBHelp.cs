@@ -366,14 +366,12 @@ namespace DBDLL
         /// <returns>受影响的行数</returns>
         public int ExecuteNoneQuery(string sql, SqlConnection conn, CommandType type, params SqlParameter[] pars)
         {
-            int result = 0;
             // The caller owns conn and must have it open. It is left open here, and exceptions
             // reach the caller.
             SqlCommand comm = new SqlCommand(sql, conn);
             comm.CommandType = type;
             comm.Parameters.AddRange(pars);
-            result = comm.ExecuteNonQuery();
-            return result;
+            return comm.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -388,14 +386,12 @@ namespace DBDLL
         /// <returns>受影响的行数</returns>
         public int ExecuteNoneQuery(string sql, OleDbConnection conn, CommandType type, params OleDbParameter[] pars)
         {
-            int result = 0;
             // The caller owns conn and must have it open. It is left open here, and exceptions
             // reach the caller.
             OleDbCommand comm = new OleDbCommand(sql, conn);
             comm.CommandType = type;
             comm.Parameters.AddRange(pars);
-            result = comm.ExecuteNonQuery();
-            return result;
+            return comm.ExecuteNonQuery();
         }
 
 
@@ -570,16 +566,16 @@ namespace DBDLL
                     // A SqlParameter whose value is null is treated as not supplied and the
                     // command fails, so null operator or event text is stored as an empty string.
                     ExecuteNoneQuery("insert into LogTable(Operator,LogEvent) values(@Operator,@LogEvent)", CommandType.Text,
-                        new SqlParameter("@Operator", (object)(Operator ?? "")),
-                        new SqlParameter("@LogEvent", (object)(eventStr ?? "")));
+                        new SqlParameter("@Operator", Operator ?? ""),
+                        new SqlParameter("@LogEvent", eventStr ?? ""));
                 }
                 else
                 {
                     // OleDb binds ? placeholders by position, not by name, so the parameters must
                     // stay in the same order as the column list.
                     return ExecuteNoneQuery("insert into LogTable(Operator,LogEvent) values(?,?)", CommandType.Text,
-                        new OleDbParameter("@Operator", (object)(Operator ?? "")),
-                        new OleDbParameter("@LogEvent", (object)(eventStr ?? ""))) > 0;
+                        new OleDbParameter("@Operator", Operator ?? ""),
+                        new OleDbParameter("@LogEvent", eventStr ?? "")) > 0;
                 }
                 return true;
             }
